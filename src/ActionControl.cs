@@ -110,9 +110,8 @@ public class ActionControl : MonoBehaviour
 
 	void BombCount()
 	{
-		// Both times are truncated before subtracting: a click at 3.9s and a current time of 4.1s
-		// give 1, so the first tick can come early.
-		timePass = (int)Time.timeSinceLevelLoad - (int) clickTime;
+		// The whole seconds passed since the click: a click at 3.9s and a current time of 4.1s give 0.
+		timePass = (int)(Time.timeSinceLevelLoad - clickTime);
 
 		switch(timePass)
 		{

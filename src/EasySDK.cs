@@ -148,14 +148,29 @@ public class EasySDK : MonoBehaviour
 
 	public static void CallInitAds(int adsPoint)
 	{
+        #if UNITY_ANDROID
+        AndroidJavaClass jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject jInstance = jo.GetStatic<AndroidJavaObject>("currentActivity");
+        jInstance.Call("initAds", adsPoint);
+        #endif
     }
 
     public static void CallShowAds()
     {
+        #if UNITY_ANDROID
+        AndroidJavaClass jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject jInstance = jo.GetStatic<AndroidJavaObject>("currentActivity");
+        jInstance.Call("showAds");
+        #endif
     }
 
     public static void CallHideAds()
 	{
+        #if UNITY_ANDROID
+        AndroidJavaClass jo = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject jInstance = jo.GetStatic<AndroidJavaObject>("currentActivity");
+        jInstance.Call("hideAds");
+        #endif
     }
 
     public static void CallPurchases(string payCode)
@@ -171,6 +186,7 @@ public class EasySDK : MonoBehaviour
 
     public void SSWSdkConfig(string orientationStr)
     {
+        SSWPlatform.InitSSW(sswAppID, sswAppSecret);
     }
 
     public void ShareCallBackSuccess()
