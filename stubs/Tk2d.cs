@@ -41,7 +41,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	string clip;
 	double end;
 
-	public bool Playing { get { return clip != null && Engine.Now < end; } }
+	public bool Playing { get { return clip != null && Engine.now < end; } }
 	public string CurrentClipName { get { return Playing ? clip : null; } }
 
 	public void Play() { Play("Default"); }
@@ -49,7 +49,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	public void Play(string name)
 	{
 		clip = name;
-		end = Engine.Now + ClipTime;
+		end = Engine.now + ClipTime;
 	}
 
 	public void Stop() { clip = null; }

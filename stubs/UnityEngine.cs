@@ -361,7 +361,6 @@ namespace UnityEngine
 		}
 
 		public static bool Ended { get; internal set; }
-		public static double Now { get { return now; } }
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
 
