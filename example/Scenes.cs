@@ -38,9 +38,9 @@ public static class Scenes
 		return image;
 	}
 
-	static T Sprite<T>(string name, GameObject parent, float x, float y, string sprite) where T : tk2dBaseSprite, new()
+	static tk2dSprite Sprite(string name, GameObject parent, float x, float y, string sprite)
 	{
-		var image = Make<T>(name, parent, x, y);
+		var image = Make<tk2dSprite>(name, parent, x, y);
 		image.SetSprite(sprite);
 		return image;
 	}
@@ -171,7 +171,7 @@ public static class Scenes
 		goldens.items = new GameObject[8];
 		for (int i = 0; i < 8; i++)
 		{
-			goldens.items[i] = Sprite<tk2dSprite>("Brick" + (i + 1), goldens.gameObject, 1.2f * i, 0, "GoldenBrick").gameObject;
+			goldens.items[i] = Sprite("Brick" + (i + 1), goldens.gameObject, 1.2f * i, 0, "GoldenBrick").gameObject;
 			goldens.items[i].AddComponent<GoldenBrick>();
 			goldens.items[i].AddComponent<BoxCollider2D>();
 		}
@@ -180,7 +180,7 @@ public static class Scenes
 		var strips = new GoldenBG[2];
 		for (int i = 0; i < 2; i++)
 		{
-			strips[i] = Sprite<tk2dSprite>("Strip" + (i + 1), goldenBG, 14.4f * i, 2.3f, "GoldenBG").gameObject.AddComponent<GoldenBG>();
+			strips[i] = Sprite("Strip" + (i + 1), goldenBG, 14.4f * i, 2.3f, "GoldenBG").gameObject.AddComponent<GoldenBG>();
 			strips[i].speed = -5;
 		}
 		strips[0].otherBG = strips[1].gameObject;
