@@ -88,15 +88,12 @@ public class EasySDK : MonoBehaviour
         SocialSdkController.InitSocial(umengAppKey, shareTitle, shareContent, shareUrl, shareUseQQ, shareUseWeixin, shareUseWeibo);
     }
 
-	private bool isPause = true;
-    void OnApplicationPause()
+    void OnApplicationPause(bool pauseStatus)
     {
-		if(isPause)
+		if(pauseStatus)
         	UmengController.onPause();
 		else
 			UmengController.onResume(umengAppKey, UmengController.channel);
-
-		isPause = !isPause;
     }
 
     void OnApplicationQuit()

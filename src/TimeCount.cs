@@ -35,8 +35,8 @@ public class TimeCount : MonoBehaviour {
 	
 	public void ResetGoldenTime(){//出现金光闪闪的时间条初始化
 		goldLine.dimensions = new Vector2(450,32);
-		// Each call starts another 0.1 s loop, so calling it again while a loop is running makes
-		// the bar shrink faster.
+		// A loop still running from an earlier call stops, so the bar always shrinks at one pace.
+		CancelInvoke("KillGoldnTime");
 		KillGoldnTime();
 	}
 	

@@ -20,6 +20,8 @@ public class UmengController {
         AndroidJavaObject jInstance = jo.GetStatic<AndroidJavaObject>("currentActivity");
         //调用方法
         jInstance.Call("ShowFeedback");
+        jInstance.Dispose();
+        jo.Dispose();
         #endif
     }
 

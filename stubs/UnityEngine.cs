@@ -157,6 +157,11 @@ namespace UnityEngine
 			Engine.invokes.Add(new Engine.Delayed { owner = this, name = methodName, due = Engine.now + time });
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(d => d.owner == this && d.name == methodName);
+		}
+
 		public void StartCoroutine(IEnumerator routine) { Engine.StartRoutine(this, null, routine); }
 		public void StartCoroutine(string methodName) { Engine.StartRoutine(this, methodName, (IEnumerator)Engine.Send(this, methodName)); }
 

@@ -310,7 +310,11 @@ public class GameTests
 		game.Run("click Knock");
 		Assert.False(GameManager._instance.items.activeSelf);
 		Assert.Equal("GoldenBrick", Shown("GoldenBricks/Brick1"));
-		Assert.True(GameManager._instance.timeGold.GetComponent<TimeCount>().goldLine.dimensions.x < 450);
+		tk2dTiledSprite goldLine = GameManager._instance.timeGold.GetComponent<TimeCount>().goldLine;
+		Assert.True(goldLine.dimensions.x < 450);
+		TimeCount._instance.ResetGoldenTime();
+		game.Run("wait 1");
+		Assert.Equal(351, goldLine.dimensions.x);
 		float strip = GameObject.Find("Strip1").transform.position.x;
 		game.Run("click Knock");
 		Assert.Equal("150", Shown("Score/GoldenNum"));
@@ -434,6 +438,8 @@ public class GameTests
 			+ "Android: com.umeng.analytics.game.UMGameAgent.onResume(currentActivity, YOUR_UMENG_APPKEY, 360)\n"
 			+ "Android: currentActivity.initShare(YOUR_UMENG_APPKEY, 分享标题, 分享内容, http://www.game-studio.example, True, True, True)",
 			output.ToString().Replace("\r", ""));
+		game.Run("resume");
+		Assert.EndsWith("UMGameAgent.onResume(currentActivity, YOUR_UMENG_APPKEY, 360)\n", output.ToString().Replace("\r", ""));
 		game.Run("pause");
 		game.Run("resume");
 		Assert.EndsWith("onPause(currentActivity)\nAndroid: com.umeng.analytics.game.UMGameAgent.onResume(currentActivity, YOUR_UMENG_APPKEY, 360)\n",
