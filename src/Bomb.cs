@@ -65,13 +65,13 @@ public class Bomb : MonoBehaviour
 
 	void WaitRecycle()
 	{
-		Items._instance.RecyeleItem();
+		Items._instance.RecycleItem();
 	}
 
 	void WaterBomb()
 	{
 		// Watering removes the bomb at once, with no score and no time lost.
-		Items._instance.RecyeleItem();
+		Items._instance.RecycleItem();
 		SanPang._instance.SetGaoShui(false);
 	}
 	void ResetBomb()

@@ -31,6 +31,6 @@ public class GoldenBrick : MonoBehaviour {
 		SanPang._instance.PlayJinKuaiSound();
 		// Each brick adds 150 and recycles through the Goldens queue, not Items.
 		ScoreManager._instance.SetScore(150);
-		Goldens._instance.RecyeleItem();
+		Goldens._instance.RecycleItem();
 	}
 }

@@ -33,7 +33,7 @@ public class Goldens : MonoBehaviour
 	/// Moves the oldest golden item to lastPos, shifts all items 1.2 left and requeues it, then
 	/// scrolls the backgrounds and adds a meter.
 	/// </summary>
-	public void RecyeleItem()
+	public void RecycleItem()
 	{
 		item = itemQueue.Dequeue();
 		item.SetActive(false);

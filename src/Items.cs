@@ -25,7 +25,7 @@ public class Items : MonoBehaviour {
 	}
 
 	//アイテムをリサイクルする
-	public void RecyeleItem() {
+	public void RecycleItem() {
 		// The front item moves to lastPos and rejoins the back of the queue, so the row rotates
 		// without creating new objects.
 		item = itemQueue.Dequeue();

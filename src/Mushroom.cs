@@ -34,7 +34,7 @@ public class Mushroom : MonoBehaviour {
 			SanPang._instance.SetGaoShui (false);
 		} else if (obj.gameObject.name == "Gao") {
 			KnockMush ();
-			Items._instance.RecyeleItem ();
+			Items._instance.RecycleItem ();
 			SanPang._instance.Relax ();
 			SanPang._instance.SetGaoShui (false);
 		}

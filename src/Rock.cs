@@ -43,7 +43,7 @@ public class Rock : MonoBehaviour {
 			SanPang._instance.Relax ();
 			SanPang._instance.SetGaoShui (false);
 		} else if (obj.gameObject.name == "Shui" && rockSp.CurrentSprite.name != "NormalRock") {
-			Items._instance.RecyeleItem ();
+			Items._instance.RecycleItem ();
 			SanPang._instance.SetGaoShui (false);
 		}
 	}
@@ -94,7 +94,7 @@ public class Rock : MonoBehaviour {
 			}
 			SanPang._instance.PlayQianSound ();
 			ScoreManager._instance.SetScore (scoreNum);
-			Items._instance.RecyeleItem ();
+			Items._instance.RecycleItem ();
 		}
 	}
 
