@@ -36,14 +36,14 @@ public class TimeCount : MonoBehaviour {
 	public void ResetGoldenTime(){//出现金光闪闪的时间条初始化
 		goldLine.dimensions = new Vector2(450,32);
 		// A loop still running from an earlier call stops, so the bar always shrinks at one pace.
-		CancelInvoke("KillGoldnTime");
-		KillGoldnTime();
+		CancelInvoke("KillGoldenTime");
+		KillGoldenTime();
 	}
 	
-	void KillGoldnTime(){//金光闪闪的时间条减小，要在出现这个金子后开始计时
+	void KillGoldenTime(){//金光闪闪的时间条减小，要在出现这个金子后开始计时
 		goldLine.dimensions=new Vector2(goldLine.dimensions.x-goldTimeCount, 32);//金子时间条长度减小
 		if (goldLine.dimensions.x>0) {//当金子时间条长度还没有到底
-			Invoke("KillGoldnTime", 0.1f);//延迟0.1秒再次执行金子时间条长度减小函数
+			Invoke("KillGoldenTime", 0.1f);//延迟0.1秒再次执行金子时间条长度减小函数
 		}
 	}
 	
