@@ -30,8 +30,8 @@ public class Goldens : MonoBehaviour
 
 	
 	/// <summary>
-	/// Moves the oldest golden item to lastPos, shifts all items 1.2 left and requeues it, then
-	/// scrolls the backgrounds and adds a meter.
+	/// Moves the oldest golden item to lastPos, shifts all items transDis left and requeues it,
+	/// then scrolls the backgrounds and adds a meter.
 	/// </summary>
 	public void RecycleItem()
 	{
@@ -40,7 +40,7 @@ public class Goldens : MonoBehaviour
 		item.transform.localPosition = lastPos;
 		for(int i = 0; i<items.Length; i++)
 		{
-			iTween.MoveTo(items[i],iTween.Hash("x", items[i].transform.position.x - 1.2f, "time" , 0.05f, "easetype" , "linear"));
+			iTween.MoveTo(items[i],iTween.Hash("x", items[i].transform.position.x - transDis, "time" , 0.05f, "easetype" , "linear"));
 		}
 
 		itemQueue.Enqueue(item);

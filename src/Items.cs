@@ -32,8 +32,8 @@ public class Items : MonoBehaviour {
 		item.SetActive (false);
 		item.transform.localPosition = lastPos;
 		for (int i = 0; i < items.Length; i++) {
-			// Every item, the recycled one too, slides 1.2 units left over 0.05 seconds.
-			iTween.MoveTo (items [i], iTween.Hash ("x", items[i].transform.position.x - 1.2f, "time", 0.05f, "easetype", "linear"));
+			// Every item, the recycled one too, slides transDis units left over 0.05 seconds.
+			iTween.MoveTo (items [i], iTween.Hash ("x", items[i].transform.position.x - transDis, "time", 0.05f, "easetype", "linear"));
 		}
 		itemQueue.Enqueue (item);
 		// Reactivating runs OnEnable, so the reused slot rolls a new item.
