@@ -54,7 +54,7 @@ public class EndScreenManager : MonoBehaviour
 
 	IEnumerator DetailsShow()
 	{
-		finalScoreT.text = ScoreManager._instance.golden + string.Empty;;
+		finalScoreT.text = ScoreManager._instance.golden + string.Empty;
 		
 		yield return new WaitForSeconds(0.7f);
 

@@ -164,7 +164,7 @@ public class GameManager : MonoBehaviour
 
 	void GameOff()
 	{
-		timeOver.gameObject.transform.position = new Vector3(0,8,-7);
+		timeOver.transform.position = new Vector3(0,8,-7);
 
 		endScreen.SetActive(true);
 		actioncontroller.SetActive(false);

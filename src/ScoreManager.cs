@@ -53,7 +53,7 @@ public class ScoreManager : MonoBehaviour {
 	public void SetZero(){//全部显示为0
 		meterS.text = "0m";
 		meterNum.text = "0m";
-		goldenS.text = 0+"";
-		goldenNum.text = 0+"";
+		goldenS.text = "0";
+		goldenNum.text = "0";
 	}
 }
