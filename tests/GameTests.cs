@@ -78,7 +78,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J1_StartScreenShowsStoredBestAndMute()
+	public void StartScreenShowsStoredBestAndMute()
 	{
 		game = new Game("SanPang");
 		Assert.Equal("0", Shown("StartScreen/Best"));
@@ -95,7 +95,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J2_MuteShowsPressedTogglesAndIsStored()
+	public void MuteShowsPressedTogglesAndIsStored()
 	{
 		game = new Game("SanPang");
 		Button("Mute").Press();
@@ -114,7 +114,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J3_ShareReachesAndroidWithTextAndEmptyTitle()
+	public void ShareReachesAndroidWithTextAndEmptyTitle()
 	{
 		game = new Game("SanPang");
 		game.Run("click Share");
@@ -122,7 +122,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J4_StartBringsTheGameHalfASecondLater()
+	public void StartBringsTheGameHalfASecondLater()
 	{
 		game = new Game("SanPang");
 		game.Run("click Start");
@@ -138,7 +138,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J5_KnockBreaksANormalRockAndTheRowMoves()
+	public void KnockBreaksANormalRockAndTheRowMoves()
 	{
 		Play();
 		GameObject front = Front();
@@ -184,7 +184,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J6_WaterCyclesMushroomsWashesGoldAndLeavesNormalRocks()
+	public void WaterCyclesMushroomsWashesGoldAndLeavesNormalRocks()
 	{
 		Play();
 		GameObject mushroom = Roll("Mushroom");
@@ -207,7 +207,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_KnockedMushroomsTakeOrGiveTimeOrScore()
+	public void KnockedMushroomsTakeOrGiveTimeOrScore()
 	{
 		Play();
 		Roll("Mushroom", "Blue");
@@ -233,7 +233,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J8_KnockedBombCostsTimeAndBlocksClicksWateredBombGoesFree()
+	public void KnockedBombCostsTimeAndBlocksClicksWateredBombGoesFree()
 	{
 		Play();
 		GameObject bomb = Roll("Bomb");
@@ -263,7 +263,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J9_BombButtonRerollsTheRowAndCountsTenSeconds()
+	public void BombButtonRerollsTheRowAndCountsTenSeconds()
 	{
 		Play();
 		while (Time.timeSinceLevelLoad % 1 < 0.85f) Engine.Step();
@@ -303,7 +303,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J10_GrayMushroomStartsGoldenModeForGoldenTime()
+	public void GrayMushroomStartsGoldenModeForGoldenTime()
 	{
 		Play();
 		Roll("Mushroom", "Gray");
@@ -326,7 +326,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J11_TimeRunsOutThenOnlyALateTapOpensTheEndScreen()
+	public void TimeRunsOutThenOnlyALateTapOpensTheEndScreen()
 	{
 		Play();
 		float before = TimeLeft();
@@ -364,7 +364,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J12_EndScreenTalliesRowsAndKeepsTheBest()
+	public void EndScreenTalliesRowsAndKeepsTheBest()
 	{
 		ReachEndScreen();
 		Assert.Equal("1", Shown("EndScreen/Brick/Num"));
@@ -394,7 +394,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J13_ContinueShowsApmThenReplays()
+	public void ContinueShowsApmThenReplays()
 	{
 		ReachEndScreen();
 		game.Run("click Continue");
@@ -422,7 +422,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J14_EscapeQuits()
+	public void EscapeQuits()
 	{
 		game = new Game("SanPang");
 		game.Run("escape");
@@ -431,7 +431,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J15_OneSdkInitialisesAnalyticsAndSharingAndFollowsPauses()
+	public void OneSdkInitialisesAnalyticsAndSharingAndFollowsPauses()
 	{
 		game = new Game("SanPang");
 		Assert.Contains("UMGameAgent.init(currentActivity)\nAndroid: com.umeng.analytics.game.UMGameAgent.startLevel(Game)\n"
@@ -452,7 +452,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J16_SdkCallsReachAndroidAndPurchasesAnswerUnpaid()
+	public void SdkCallsReachAndroidAndPurchasesAnswerUnpaid()
 	{
 		game = new Game("SanPang");
 		EasySDK.CallFeedBack();
@@ -471,7 +471,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J17_AndroidMessagesToEasySdk()
+	public void AndroidMessagesToEasySdk()
 	{
 		game = new Game("SanPang");
 		game.Run("send EasySDK SSWSdkConfig portrait");
@@ -484,7 +484,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J18_DemoButtonsCallTheSdk()
+	public void DemoButtonsCallTheSdk()
 	{
 		game = new Game("Demo");
 		game.Run("gui Share");
